@@ -5,6 +5,9 @@ namespace WindowsControlLibrary2
 {
     public partial class UserControl1 : System.Windows.Forms.UserControl
     {
+        private System.ComponentModel.IContainer components;
+        private DateTimePicker _DateTimePicker1;
+
         public UserControl1()
         {
             InitializeComponent();

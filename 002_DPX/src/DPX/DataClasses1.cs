@@ -241,4 +241,130 @@ namespace DPX
       }
     }
 	}
+
+	/// <summary>
+	/// One row of the procedure catalogue, whose code and name a referral item copies.
+	/// </summary>
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.cisvyk")]
+	public class cisvyk
+	{
+
+		private string _vkod;
+
+		private string _nazev;
+		
+    public cisvyk()
+    {
+    }
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vkod", DbType="Char(5) NOT NULL", CanBeNull=false)]
+		public string vkod
+		{
+			get
+			{
+				return this._vkod;
+			}
+      set
+      {
+  				if ((this._vkod != value))
+  				{
+  						this._vkod = value;
+  				}
+      }
+    }
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_nazev", DbType="NVarChar(60)")]
+		public string nazev
+		{
+			get
+			{
+				return this._nazev;
+			}
+      set
+      {
+  				if ((this._nazev != value))
+  				{
+  						this._nazev = value;
+  				}
+      }
+    }
+	}
+
+	/// <summary>
+	/// One referral; its items point to it by idPoukazu.
+	/// </summary>
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.poukaz")]
+	public class poukaz
+	{
+
+		private System.Guid _idPoukazu;
+		
+    public poukaz()
+    {
+    }
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idPoukazu", DbType="UniqueIdentifier NOT NULL")]
+		public System.Guid idPoukazu
+		{
+			get
+			{
+				return this._idPoukazu;
+			}
+      set
+      {
+  				if ((this._idPoukazu != value))
+  				{
+  						this._idPoukazu = value;
+  				}
+      }
+    }
+	}
+
+	/// <summary>
+	/// One agency row.
+	/// </summary>
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.agentura")]
+	public class agentura
+	{
+
+		private System.Guid _idAgentury;
+
+		private string _nazev;
+		
+    public agentura()
+    {
+    }
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idAgentury", DbType="UniqueIdentifier NOT NULL")]
+		public System.Guid idAgentury
+		{
+			get
+			{
+				return this._idAgentury;
+			}
+      set
+      {
+  				if ((this._idAgentury != value))
+  				{
+  						this._idAgentury = value;
+  				}
+      }
+    }
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_nazev", DbType="NVarChar(60)")]
+		public string nazev
+		{
+			get
+			{
+				return this._nazev;
+			}
+      set
+      {
+  				if ((this._nazev != value))
+  				{
+  						this._nazev = value;
+  				}
+      }
+    }
+	}
 }
