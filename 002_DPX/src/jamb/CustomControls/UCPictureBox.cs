@@ -117,7 +117,7 @@ namespace jamb.CustomControls
         private void RedCross()
         {
             // If the panel has zero width or height at this point, creating the bitmap throws.
-            Bitmap picture = new System.Drawing.Bitmap(OuterPanel.Width, OuterPanel.Height, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+            Bitmap picture = new System.Drawing.Bitmap(OuterPanel.Width, OuterPanel.Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             SolidBrush b = new SolidBrush(Color.LightGray);
             Graphics pGraphics = System.Drawing.Graphics.FromImage(picture);
 
