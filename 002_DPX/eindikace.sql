@@ -1,19 +1,19 @@
 CREATE TABLE dbo.cisvyk (
-    vkod CHAR(5) NOT NULL,
+    vkod CHAR(5) NOT NULL PRIMARY KEY,
     nazev NVARCHAR(60)
 );
 
 CREATE TABLE dbo.agentura (
-    idAgentury UNIQUEIDENTIFIER NOT NULL,
+    idAgentury UNIQUEIDENTIFIER NOT NULL PRIMARY KEY,
     nazev NVARCHAR(60)
 );
 
 CREATE TABLE dbo.poukaz (
-    idPoukazu UNIQUEIDENTIFIER NOT NULL
+    idPoukazu UNIQUEIDENTIFIER NOT NULL PRIMARY KEY
 );
 
 CREATE TABLE dbo.poukazvyk (
-    idVety UNIQUEIDENTIFIER NOT NULL,
+    idVety UNIQUEIDENTIFIER NOT NULL PRIMARY KEY,
     idPoukazu UNIQUEIDENTIFIER,
     porcislo INT NOT NULL,
     vkod CHAR(5) NOT NULL,

@@ -64,4 +64,19 @@ public class DataClasses1DataContextTests : IDisposable
             items.Select(v => v.porcislo + " " + v.vkod + " " + v.nazev + " " + v.frekvence));
         Assert.All(items, v => Assert.Equal(first, v.idPoukazu));
     }
+
+    [Fact]
+    public void SubmitsInsertedEditedAndDeletedItems()
+    {
+        db.poukazvyks.InsertOnSubmit(new poukazvyk { idVety = Guid.NewGuid(), idPoukazu = second, porcislo = 2, vkod = "09222", nazev = "Kontrola" });
+        poukazvyk edited = db.poukazvyks.Single(v => v.idPoukazu == first && v.porcislo == 2);
+        edited.frekvence = "2x týdně";
+        db.poukazvyks.DeleteOnSubmit(db.poukazvyks.Single(v => v.idPoukazu == first && v.porcislo == 1));
+        db.SubmitChanges();
+
+        using (var reread = new DataClasses1DataContext(connection))
+            Assert.Equal(new[] { "first 2 2x týdně", "second 1 1x", "second 2 " },
+                reread.poukazvyks.ToList().OrderBy(v => v.idPoukazu == first ? 0 : 1).ThenBy(v => v.porcislo)
+                    .Select(v => (v.idPoukazu == first ? "first " : "second ") + v.porcislo + " " + v.frekvence));
+    }
 }

@@ -102,7 +102,7 @@ namespace DPX
     {
     }
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idVety", DbType="UniqueIdentifier NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idVety", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true)]
 		public System.Guid idVety
 		{
 			get
@@ -257,7 +257,7 @@ namespace DPX
     {
     }
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vkod", DbType="Char(5) NOT NULL", CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vkod", DbType="Char(5) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string vkod
 		{
 			get
@@ -303,7 +303,7 @@ namespace DPX
     {
     }
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idPoukazu", DbType="UniqueIdentifier NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idPoukazu", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true)]
 		public System.Guid idPoukazu
 		{
 			get
@@ -335,7 +335,7 @@ namespace DPX
     {
     }
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idAgentury", DbType="UniqueIdentifier NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idAgentury", DbType="UniqueIdentifier NOT NULL", IsPrimaryKey=true)]
 		public System.Guid idAgentury
 		{
 			get
