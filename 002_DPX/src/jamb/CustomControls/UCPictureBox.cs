@@ -64,7 +64,9 @@ namespace jamb.CustomControls
                     if(System.IO.File.Exists(value)) {
                         try
                         {
+                            Image previous = PicBox.Image;
                             PicBox.Image = Image.FromFile(value);                          
+                            if (previous != null) previous.Dispose();
                             // The name is stored only after the image loads, so a failed load
                             // keeps the previous name while the placeholder is shown.
                             m_sPicName = value;
@@ -125,8 +127,12 @@ namespace jamb.CustomControls
             Pen pen = new Pen(System.Drawing.Color.White, 1);
             pGraphics.DrawLine(pen, 0, 0, OuterPanel.Width, OuterPanel.Height);
             pGraphics.DrawLine(pen, 0, OuterPanel.Height, OuterPanel.Width, 0);
+            Image previous = PicBox.Image;
             PicBox.Image = picture;
+            if (previous != null) previous.Dispose();
             pGraphics.Dispose();
+            pen.Dispose();
+            b.Dispose();
         }
 
         // zvětšení
