@@ -161,10 +161,10 @@ namespace jamb.CustomControls
                     ControlHelper.SuspendDrawing(PicBox);
                     // Shifting left and up by half the growth keeps the zoom centred; growing 200
                     // to 220 moves Left back by 10.
-                    PicBox.Left = (System.Convert.ToInt32(PicBox.Left - ((wNewWidth - PicBox.Width) / 2)));
-                    PicBox.Top = System.Convert.ToInt32(PicBox.Top - ((wNewHeight - PicBox.Height) / 2));
-                    PicBox.Width = (System.Convert.ToInt32(wNewWidth));
-                    PicBox.Height = System.Convert.ToInt32(wNewHeight);
+                    PicBox.Left = PicBox.Left - ((wNewWidth - PicBox.Width) / 2);
+                    PicBox.Top = PicBox.Top - ((wNewHeight - PicBox.Height) / 2);
+                    PicBox.Width = wNewWidth;
+                    PicBox.Height = wNewHeight;
                     // Undocking is needed so the explicit size and position set above take effect
                     // and the image can be dragged.
                     PicBox.Dock = DockStyle.None;
@@ -195,10 +195,10 @@ namespace jamb.CustomControls
                 else
                 {
                     ControlHelper.SuspendDrawing(PicBox);
-                    PicBox.Left = (System.Convert.ToInt32(PicBox.Left - ((wNewWidth - PicBox.Width) / 2)));
-                    PicBox.Top = System.Convert.ToInt32(PicBox.Top - ((wNewHeight - PicBox.Height) / 2));
-                    PicBox.Width = (System.Convert.ToInt32(wNewWidth));
-                    PicBox.Height = System.Convert.ToInt32(wNewHeight);
+                    PicBox.Left = PicBox.Left - ((wNewWidth - PicBox.Width) / 2);
+                    PicBox.Top = PicBox.Top - ((wNewHeight - PicBox.Height) / 2);
+                    PicBox.Width = wNewWidth;
+                    PicBox.Height = wNewHeight;
                     PicBox.Dock = DockStyle.None;
                     ControlHelper.ResumeDrawing(PicBox);
                     OuterPanel.Refresh();
